@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StarImage : MonoBehaviour
+{
+	public Image image;
+	public Text text;
+	public void BeLight()
+	{
+		GetComponent<Image>().color = new Color(1, 1, 1, 1);
+		image.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+		text.GetComponent<Text>().color = new Color(1, 1, 1, 1);
+	}
+}
