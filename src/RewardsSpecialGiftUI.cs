@@ -16,7 +16,7 @@ public class RewardsSpecialGiftUI : UIBase {
 	public override void LanguageInitialize()
 	{
 		YouGot = languageManage.Instance.RewardsSpecialGiftUI_YouGot;
-		coins = languageManage.Instance.RewardsSpecialGiftUI_ButtonText;
+		coins = languageManage.Instance.RewardsSpecialGiftUI_coins;
 
 		tileText.text = languageManage.Instance.RewardsSpecialGiftUI_tileText;
 		ButtonText.text = languageManage.Instance.RewardsSpecialGiftUI_ButtonText;

@@ -1,0 +1,1 @@
+public enum soundWaveDirection { Up, Left, Down, Right }
