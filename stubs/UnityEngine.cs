@@ -468,14 +468,13 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         public AudioClip clip;
-        public bool mute, playing;
+        public bool mute;
 
         public void Play()
         {
-            playing = true;
             if (!mute) Debug.Log("sound: " + clip?.name);
         }
-        public void Stop() { playing = false; }
+        public void Stop() => Debug.Log("sound stopped: " + clip?.name);
         public void PlayOneShot(AudioClip oneShot, float volume)
         {
             if (!mute && volume > 0) Debug.Log("sound: " + oneShot?.name);
