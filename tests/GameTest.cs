@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
