@@ -94,7 +94,6 @@ namespace UnityEngine
             var source = original as GameObject ?? ((Component)original).gameObject;
             var copy = Build(new[] { source.view }, true)[0];
             copy.name = source.name + "(Clone)";
-            copy.asset = false;
             foreach (var g in copy.Tree()) g.asset = false;
             copy.transform.Attach(null);
             if (position.HasValue) copy.transform.localPosition = position.Value;
