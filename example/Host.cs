@@ -73,7 +73,8 @@ public static class Host
         Engine.Frame();
     }
 
-    /// <summary>The active objects: name, text, sprite, alpha, interactable; outside the Canvas, where they are.</summary>
+    /// <summary>The active objects: name, text, font, sprite, alpha, interactable, camera size; where they are, under the
+    /// Canvas only when not at (0, 0, 0).</summary>
     public static void Show(TextWriter output)
     {
         foreach (var g in Engine.Objects().Where(x => x.activeInHierarchy))
@@ -86,6 +87,7 @@ public static class Host
             string s = new string(' ', 2 * depth) + g.name;
             var text = g.GetComponent<Text>();
             if (text != null) s += " \"" + text.text + "\"";
+            if (text?.font != null) s += " font=" + text.font.name + " " + text.fontSize;
             var graphic = g.GetComponent<Graphic>();
             var sprite = g.GetComponent<Image>()?.sprite ?? g.GetComponent<SpriteRenderer>()?.sprite;
             if (sprite != null) s += " sprite=" + sprite.name;
@@ -93,7 +95,9 @@ public static class Host
             if (g.GetComponent<Button>() is Button b && !b.interactable) s += " not interactable";
             if (g.GetComponent<Slider>() is Slider slider) s += " value=" + slider.value.ToString("0.##");
             if (g.GetComponent<Animator>()?.state is string state) s += " playing " + state;
-            if (root.name != "Canvas") s += " at " + t.position;
+            if (g.GetComponent<Camera>() is Camera camera) s += " size=" + camera.orthographicSize.ToString("0.##");
+            var at = t.position;
+            if (root.name != "Canvas" || at.x != 0 || at.y != 0 || at.z != 0) s += " at " + at;
             if (t.localScale.x != 1 || t.localScale.y != 1) s += " scale " + t.localScale;
             output.WriteLine(s);
         }

@@ -376,9 +376,11 @@ namespace UnityEngine
         public static void DeleteAll() => File.Delete(FilePath);
     }
 
+    /// <summary>From the SCREEN setting, width x height, by default 1080x1920.</summary>
     public static class Screen
     {
-        public static int width = 1080, height = 1920;
+        static readonly int[] size = (Environment.GetEnvironmentVariable("SCREEN") ?? "1080x1920").Split('x').Select(int.Parse).ToArray();
+        public static int width = size[0], height = size[1];
         public static int sleepTimeout;
     }
 
