@@ -87,7 +87,7 @@ public class DialogueUI : UIBase
                 dialogueData.scene = int.Parse(securityElement.Attribute("scene"));
                 dialogueData.isPlayerSay = securityElement.Attribute("isPlayerSay");
                 dialogueData.concent = securityElement.Attribute("concent");
-                dialogueData.time = float.Parse(securityElement.Attribute("time"));
+                dialogueData.time = float.Parse(securityElement.Attribute("time"), System.Globalization.CultureInfo.InvariantCulture);
                 if (dialogueData.scene == int.Parse(SceneManager.GetActiveScene().name))
                 {
                     DialogueDataList.Add(dialogueData);

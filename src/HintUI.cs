@@ -61,6 +61,7 @@ public class HintUI : UIBase
         }
         else
         {
+            buttonText.transform.parent.GetComponent<Button>().interactable = true;
             buttonText.text = yes;
         }
         transform.GetComponent<Image>().color = new Color(0, 0, 0, 0);

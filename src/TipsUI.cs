@@ -50,7 +50,8 @@ public class TipsUI : UIBase
 	public override void DoOnEntering()
 	{
 		LanguageInitialize();
-		transform.SetSiblingIndex(transform.GetSiblingIndex() - 1);
+		gameObject.SetActive(true);
+		transform.SetSiblingIndex(transform.parent.childCount - 2);
 		switch (SceneManager.GetActiveScene().name)
 		{
 			case "1":

@@ -11,7 +11,7 @@ public class TutorialUI : UIBase
 	{
 		tutorialText.text = languageManage.Instance.TutorialUI_Text;
 		gameObject.SetActive(true);
-		transform.SetSiblingIndex(transform.GetSiblingIndex() - 2);
+		transform.SetSiblingIndex(transform.parent.childCount - 3);
 	}
 
 	public override void DoOnExiting()

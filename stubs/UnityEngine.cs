@@ -129,6 +129,7 @@ namespace UnityEngine
             if (worldPositionStays) position = world;
         }
 
+        public int childCount => children.Count;
         public int GetSiblingIndex() => Siblings.IndexOf(this);
         public void SetSiblingIndex(int index)
         {

@@ -44,6 +44,10 @@ public class LevelEndTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("hint"));
         Do("HintUI(Clone) close");
         Assert.Null(Active("HintUI(Clone)"));
+        PlayerPrefs.SetInt("hint", 1);
+        Do("UIManager PushUIPanel HintUI");
+        Assert.True(Get<Button>("yes").interactable);
+        Do("HintUI(Clone) close");
 
         Do("UIManager PushUIPanel RewardHintUI");
         PlayerPrefs.SetInt("hint", 0);

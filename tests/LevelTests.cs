@@ -50,6 +50,8 @@ public class LevelTests : GameTest
         Assert.True(Get<playerController>("Player").isActiveEnemy);
         Assert.False(MainUIController.IsHint);
         Assert.Null(Active("GuiteHint(Clone)"));
+        Do("UIManager PushUIPanel TipsUI");
+        Assert.NotNull(Active("TipsUI(Clone)"));
     }
 
     [Fact]
