@@ -156,24 +156,24 @@ public class Story : MonoBehaviour
 
     void BackGroundMoveOnComplete(){
 
-       // obj holds only this bullet. DestryBullet removes it and enemyLong after 2.5 s.
-       obj= Instantiate(Resources.Load<Transform>("bullet"),enemyLong.transform.position,enemyLong.transform.rotation).gameObject;
-       obj.transform.DOMoveX(obj.transform.position.x-10,2.5f).SetEase(Ease.Linear).OnComplete(DestryBullet);
+       // DestryBullet removes the bullet and enemyLong after 2.5 s.
+       bullet= Instantiate(Resources.Load<Transform>("bullet"),enemyLong.transform.position,enemyLong.transform.rotation).gameObject;
+       bullet.transform.DOMoveX(bullet.transform.position.x-10,2.5f).SetEase(Ease.Linear).OnComplete(DestryBullet);
       StartCoroutine(SwitchPosition02());
 
     }
     void DestryBullet(){
 
-        Destroy(obj);
+        Destroy(bullet);
         // SwitchPosition02 reads enemyLong's position after 1 s, before this runs at 2.5 s.
         Destroy(enemyLong.gameObject);
     }
-    GameObject obj;
+    GameObject bullet;
     void BackGroundMoveOnComplete03(){
 
-        all.DOMoveX(allStartPosition.x,3f).SetEase(Ease.Linear).OnComplete(switch000); 
+        all.DOMoveX(allStartPosition.x,3f).SetEase(Ease.Linear).OnComplete(BackGroundMoveBackOnComplete); 
     }
-    void switch000(){
+    void BackGroundMoveBackOnComplete(){
         StartCoroutine(SwitchPosition04());
         StartCoroutine(missSwitchDisapear());
 
@@ -192,9 +192,9 @@ public class Story : MonoBehaviour
         yield return new WaitForSeconds(1f);
         UIManager.Instance.PushUIPanel("TipsUI");
 
-        StartCoroutine(catMaskss());
+        StartCoroutine(CatMaskScaleSmall());
     }
-     IEnumerator catMaskss(){
+     IEnumerator CatMaskScaleSmall(){
         yield return new WaitForSeconds(3);
        catMask.Instance.ScaleSmall();
 
