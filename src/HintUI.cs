@@ -87,8 +87,8 @@ public class HintUI : UIBase
             PlayerPrefs.SetInt("hint", PlayerPrefs.GetInt("hint") - 1);
             DOTween.timeScale = 1;
 
-            GameObject hintUIObj = Instantiate(Resources.Load("fadeInOut")) as GameObject;
-            hintUIObj.GetComponent<FadeInOut>().GameHint();
+            GameObject fadeInOutObj = Instantiate(Resources.Load("fadeInOut")) as GameObject;
+            fadeInOutObj.GetComponent<FadeInOut>().GameHint();
         }
     }
 

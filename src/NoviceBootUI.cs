@@ -95,14 +95,14 @@ public class NoviceBootUI : UIBase
         bubbleText.text = text;
 
     }
-    private IEnumerator stopTime(float waitTime, Vector3 vec)
+    private IEnumerator stopTime(float waitTime, Vector3 hintHandPosition)
     {
         bubble.gameObject.SetActive(false);
         bubbleText.gameObject.SetActive(false);
         bubbleButton.gameObject.SetActive(false);
         MainUIController.Instance.HintHand.position = new Vector3(100, 100, 0);
         yield return new WaitForSeconds(waitTime);
-        MainUIController.Instance.HintHand.position = vec;
+        MainUIController.Instance.HintHand.position = hintHandPosition;
         bubble.gameObject.SetActive(true);
         bubbleText.gameObject.SetActive(true);
         bubbleButton.gameObject.SetActive(true);

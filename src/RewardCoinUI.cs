@@ -32,10 +32,10 @@ public class RewardCoinUI : UIBase
         gameObject.SetActive(true);
         LanguageInitialize();
         // The integer Random.Range excludes its upper bound, so the reward is 50 to 99 coins.
-        int i = Random.Range(50, 100);
-        content.text = YouGot + i.ToString() + coins;
+        int count = Random.Range(50, 100);
+        content.text = YouGot + count.ToString() + coins;
         // An unset gameCoin key reads as 0, so the first reward starts the total.
-        PlayerPrefs.SetInt("gameCoin", PlayerPrefs.GetInt("gameCoin") + i);
+        PlayerPrefs.SetInt("gameCoin", PlayerPrefs.GetInt("gameCoin") + count);
 
         // Both refreshes expect Chapter01SelectLevel and a live "shopUI(Clone)" object to exist
         // when this panel opens.

@@ -45,9 +45,9 @@ public class RewardHintOrCoinUI : UIBase
         }
         else
         {
-            int i = Random.Range(50, 100);
-            content.text = YouGot + i.ToString() + coins;
-            PlayerPrefs.SetInt("gameCoin", PlayerPrefs.GetInt("gameCoin") + i);
+            int count = Random.Range(50, 100);
+            content.text = YouGot + count.ToString() + coins;
+            PlayerPrefs.SetInt("gameCoin", PlayerPrefs.GetInt("gameCoin") + count);
         }
 		// These refreshes run after either branch. They expect Chapter01SelectLevel and a
 		// "shopUI(Clone)" object to exist.

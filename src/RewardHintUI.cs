@@ -69,10 +69,8 @@ public class RewardHintUI : UIBase
 			DOTween.timeScale = 1;
 			// Needs a "fadeInOut" prefab under a Resources folder that carries a FadeInOut
 			// component.
-			GameObject g = Instantiate(Resources.Load("fadeInOut")) as GameObject;
-			FadeInOut fadeInOut = g.GetComponent<FadeInOut>();
-
-			fadeInOut.GameHint();
+			GameObject fadeInOutObj = Instantiate(Resources.Load("fadeInOut")) as GameObject;
+			fadeInOutObj.GetComponent<FadeInOut>().GameHint();
 		}
 	}
 }

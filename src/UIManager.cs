@@ -96,12 +96,10 @@ public class UIManager : MonoBehaviour
 		{
 			if (item == UIName)
 			{
-				UIBase temp = currentUIDict[UIName];
-				return temp;
+				return currentUIDict[UIName];
 			}
 		}
-		GameObject obj = UIObjectDict[UIName];
-		GameObject UIObject = GameObject.Instantiate(obj);
+		GameObject UIObject = GameObject.Instantiate(UIObjectDict[UIName]);
 		UIObject.transform.SetParent(UIParent, false);
 		UIBase current = UIObject.GetComponent<UIBase>();
 		currentUIDict.Add(UIName, current);
