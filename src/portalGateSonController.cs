@@ -19,9 +19,9 @@ public class portalGateSonController : MonoBehaviour
     /// </summary>
     public void BeFatherOfEnemy(){
 
-        foreach(Transform i in player.GetComponent<playerController>().allEnemy){
-           if(Vector3.Distance(transform.position,i.position)<1f){
-            i.parent=transform;
+        foreach(Transform enemy in player.GetComponent<playerController>().allEnemy){
+           if(Vector3.Distance(transform.position,enemy.position)<1f){
+            enemy.parent=transform;
 
            }
         }

@@ -267,13 +267,13 @@ public class shopUI : UIBase
     /// Real-money skins never check coins. Their button stays clickable and shows oneDollar until
     /// the skin is owned.
     /// </summary>
-    private void ButtonInitialize(Text SkinButtonText, string WhitchShin)
+    private void ButtonInitialize(Text SkinButtonText, string WhitchSkin)
     {
-        if (LevelManger.Instance.ReadXML(WhitchShin).CurrentLevel == 1)
+        if (LevelManger.Instance.ReadXML(WhitchSkin).CurrentLevel == 1)
         {
             SkinButtonText.text = usingSkin;
         }
-        else if (LevelManger.Instance.ReadXML(WhitchShin).Unlock == 1)
+        else if (LevelManger.Instance.ReadXML(WhitchSkin).Unlock == 1)
         {
             SkinButtonText.text = ownSkin;
         }

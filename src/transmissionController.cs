@@ -23,7 +23,7 @@ public class transmissionController : MonoBehaviour
     /// <summary>
     /// The clip is chosen by direction. Left uses the unsuffixed belt_fx.
     /// </summary>
-    public void playShotAnim(GameObject g){
+    public void playShotAnim(GameObject target){
 
         if(_direction ==Direction.Left)
         GetComponent<Animator>().Play("belt_fx");
