@@ -261,8 +261,8 @@ public class starUI : UIBase
     {
 		Debug.Log ("111");
         catMask.Instance.ScaleSmall();
-        // The 0.8 s wait lets the cat mask shrink before "UIChange" loads.
-        StartCoroutine(LoadScene(0.8f,"UIChange"));
+        // The wait lets the cat mask shrink before "UIChange" loads.
+        StartCoroutine(LoadScene(catMask.Instance.scaleTime,"UIChange"));
     }
 
     private IEnumerator LoadScene(float time, string scenc)
