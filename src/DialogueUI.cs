@@ -29,27 +29,27 @@ public class DialogueUI : UIBase
         {
             if (Dates[i].Name == "Skin02" && Dates[i].CurrentLevel == 1)
             {
-                playerImage.GetComponent<Image>().sprite = Resources.Load("Skin02", typeof(Sprite)) as Sprite;
+                playerImage.sprite = Resources.Load("Skin02", typeof(Sprite)) as Sprite;
             }
 
             if (Dates[i].Name == "Skin03" && Dates[i].CurrentLevel == 1)
             {
-                playerImage.GetComponent<Image>().sprite = Resources.Load("Skin03", typeof(Sprite)) as Sprite;
+                playerImage.sprite = Resources.Load("Skin03", typeof(Sprite)) as Sprite;
             }
 
             if (Dates[i].Name == "Skin04" && Dates[i].CurrentLevel == 1)
             {
-               playerImage.GetComponent<Image>().sprite = Resources.Load("Skin04", typeof(Sprite)) as Sprite;
+               playerImage.sprite = Resources.Load("Skin04", typeof(Sprite)) as Sprite;
             }
 
             if (Dates[i].Name == "Skin05" && Dates[i].CurrentLevel == 1)
             {
-                playerImage.GetComponent<Image>().sprite = Resources.Load("Skin05", typeof(Sprite)) as Sprite;
+                playerImage.sprite = Resources.Load("Skin05", typeof(Sprite)) as Sprite;
             }
 
             if (Dates[i].Name == "Skin06" && Dates[i].CurrentLevel == 1)
             {
-                playerImage.GetComponent<Image>().sprite = Resources.Load("Skin06", typeof(Sprite)) as Sprite;
+                playerImage.sprite = Resources.Load("Skin06", typeof(Sprite)) as Sprite;
             }
 
 
@@ -114,13 +114,13 @@ public class DialogueUI : UIBase
 
         MainUIController.Instance.HidenButton();
 
-        GameReadyUIObj = GameObject.Find("GameReadyUI(Clone)").gameObject;
+        GameReadyUIObj = GameObject.Find("GameReadyUI(Clone)");
         GameReadyUIObj.SetActive(false);
 
         if (GameObject.Find("tutorialUI(Clone)") != null)
         {
             tutorialUIObj = GameObject.Find("tutorialUI(Clone)");
-            tutorialUIObj.gameObject.SetActive(false);
+            tutorialUIObj.SetActive(false);
         }
 
         gameObject.SetActive(true);
@@ -142,7 +142,7 @@ public class DialogueUI : UIBase
 
         if (tutorialUIObj != null)
         {
-            tutorialUIObj.gameObject.SetActive(true);
+            tutorialUIObj.SetActive(true);
         }
 
     }
@@ -195,40 +195,40 @@ public class DialogueUI : UIBase
         switch (SceneManager.GetActiveScene().name)
         {
             case "2":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Sheep", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Sheep", typeof(Sprite)) as Sprite;
                 break;
             case "8":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Ghost", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Ghost", typeof(Sprite)) as Sprite;
                 break;
             case "12":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Golem", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Golem", typeof(Sprite)) as Sprite;
                 break;
             case "19":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("CrossBomber", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("CrossBomber", typeof(Sprite)) as Sprite;
                 break;
             case "26":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Pangolin", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Pangolin", typeof(Sprite)) as Sprite;
                 break;
             case "34":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Taurog", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Taurog", typeof(Sprite)) as Sprite;
                 break;
             case "42":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("UFO", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("UFO", typeof(Sprite)) as Sprite;
                 break;
             case "51":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Cymball", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Cymball", typeof(Sprite)) as Sprite;
                 break;
             case "60":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("BabyPorcupine", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("BabyPorcupine", typeof(Sprite)) as Sprite;
                 break;
             case "67":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Portal", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Portal", typeof(Sprite)) as Sprite;
                 break;
             case "76":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("GlassyNeve", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("GlassyNeve", typeof(Sprite)) as Sprite;
                 break;
             case "89":
-                roleImage.GetComponent<Image>().sprite = Resources.Load("Yeti", typeof(Sprite)) as Sprite;
+                roleImage.sprite = Resources.Load("Yeti", typeof(Sprite)) as Sprite;
                 break;
 
         }

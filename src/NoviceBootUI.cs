@@ -79,7 +79,7 @@ public class NoviceBootUI : UIBase
         bubble.gameObject.SetActive(false);
         bubbleText.gameObject.SetActive(false);
         playerScript = GameObject.FindWithTag("Player").transform.GetComponent<playerController>();
-        playerScript.GetComponent<playerController>().isActiveEnemy = true;
+        playerScript.isActiveEnemy = true;
         StartCoroutine(stopTime(2f, new Vector3(2.3f, 0, 0)));
         LanguageInitialize();
         bubbleText.text = bubbleText01;

@@ -22,8 +22,8 @@ public class PauseUI : UIBase
 
 
         gameObject.SetActive(true);
-        soundButton.DOMoveX(soundButton.transform.position.x + 4, 0.2f).SetUpdate(true);
-        backTOChapterButton.DOMoveX(backTOChapterButton.transform.position.x + 2, 0.2f).SetUpdate(true);
+        soundButton.DOMoveX(soundButton.position.x + 4, 0.2f).SetUpdate(true);
+        backTOChapterButton.DOMoveX(backTOChapterButton.position.x + 2, 0.2f).SetUpdate(true);
         transform.SetSiblingIndex(transform.GetSiblingIndex() - 2);
         if (SoundManager.Instance.Mute == false)
         {
@@ -62,8 +62,8 @@ public class PauseUI : UIBase
     {
 
         reStartButton.interactable = false;
-        soundButton.DOMoveX(soundButton.transform.position.x - 4, 0.2f).SetUpdate(true);
-        backTOChapterButton.DOMoveX(backTOChapterButton.transform.position.x - 2, 0.2f).SetUpdate(true);
+        soundButton.DOMoveX(soundButton.position.x - 4, 0.2f).SetUpdate(true);
+        backTOChapterButton.DOMoveX(backTOChapterButton.position.x - 2, 0.2f).SetUpdate(true);
         transform.GetComponent<Image>().DOFade(0, 0.2f).SetUpdate(true).OnComplete(ReStartOnComplete);
         MainUIController.IsHint = false;
 

@@ -93,7 +93,7 @@ public class RewardSubUI : UIBase
         contentText.text = noSkintext;
         gameObject.SetActive(true);
         // The panel starts at zero scale so DelayPop can grow it in.
-        baseImage.transform.localScale = new Vector3(0, 0, 0);
+        baseImage.localScale = new Vector3(0, 0, 0);
         StartCoroutine(DelayPop());
     }
 
@@ -106,7 +106,7 @@ public class RewardSubUI : UIBase
     {
         yield return new WaitForSeconds(0.8f);
         Time.timeScale = 0;
-        baseImage.transform.DOScale(1, 0.3f).SetUpdate(true);
+        baseImage.DOScale(1, 0.3f).SetUpdate(true);
     }
 
     public override void DoOnExiting()

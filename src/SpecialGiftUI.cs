@@ -24,7 +24,7 @@ public class SpecialGiftUI : UIBase
 		LanguageInitialize();
 		starUI star = GameObject.Find("starUI(Clone)").GetComponent<starUI>();
 		star.StopGotoLevelScene();
-		TV.transform.localScale = new Vector3(0, 0, 0);
+		TV.localScale = new Vector3(0, 0, 0);
 		TV.DOScale(1, 0.3f);
 		timeSlider.value = 1;
 		doTimeSlider = timeSlider.DOValue(0, 4f).OnComplete(timeSliderOnComplete).SetEase(Ease.Linear);

@@ -8,7 +8,7 @@ public class StarImage : MonoBehaviour
 	public void BeLight()
 	{
 		GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		image.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		text.GetComponent<Text>().color = new Color(1, 1, 1, 1);
+		image.color = new Color(1, 1, 1, 1);
+		text.color = new Color(1, 1, 1, 1);
 	}
 }

@@ -44,7 +44,7 @@ public class Story : MonoBehaviour
     {
          catFarPosition=catFar.transform.position;
          enemySheepPosition=enemySheep.transform.position;
-         allStartPosition=all.transform.position;
+         allStartPosition=all.position;
         StartCoroutine(BackGoundNearDiscover());
         
     }
@@ -60,8 +60,8 @@ public class Story : MonoBehaviour
 
         yield return new WaitForSeconds(0.8f);
         // The far layer appears at once, just as the near background finishes fading in.
-        backGroundFar.GetComponent<Image>().color=new Color(1,1,1,1);
-        catFar.GetComponent<Image>().color=new Color(1,1,1,1);
+        backGroundFar.color=new Color(1,1,1,1);
+        catFar.color=new Color(1,1,1,1);
        yield return new WaitForSeconds(1.2f);
        cat.DOFade(0,0.8f);
        backGroundNear.DOFade(0,0.8f);
@@ -90,7 +90,7 @@ public class Story : MonoBehaviour
     }
     IEnumerator SwitchPosition(){
         yield return new WaitForSeconds(0.5f);
-       line01.GetComponent<Image>().color=new Color(1,1,1,1);
+       line01.color=new Color(1,1,1,1);
        line01.DOFade(0,0.5f);
        // catLeft and enemySheep trade places: the cat takes the sheep's cached spot, and the sheep
        // takes the far cat's spot.
@@ -106,7 +106,7 @@ public class Story : MonoBehaviour
        catFarPosition=catLeft.transform.position;
          catLeft.transform.position=enemyLong.transform.position;
         enemyLong.transform.position=catFarPosition;
-        line02.GetComponent<Image>().color=new Color(1,1,1,1);
+        line02.color=new Color(1,1,1,1);
         line02.DOFade(0,0.5f);
       catLeft.GetComponent<Animator>().Play("burt_idle2");
        StartCoroutine(BackGroundMove02());
@@ -118,7 +118,7 @@ public class Story : MonoBehaviour
        catFarPosition=catLeft.transform.position;
          catLeft.transform.position=enemySheep02.transform.position;
         enemySheep02.transform.position=catFarPosition;
-        line03.GetComponent<Image>().color=new Color(1,1,1,1);
+        line03.color=new Color(1,1,1,1);
 
       line03.DOFade(0,0.5f).OnComplete(BackGroundMoveOnComplete03);
         
@@ -132,7 +132,7 @@ public class Story : MonoBehaviour
         missSwitch.transform.position=enemySheepPosition;
         // The sheep is moved far off-screen instead of being hidden or destroyed.
         enemySheep.transform.position=new Vector3(1000,1000,0);
-        line04.GetComponent<Image>().color=new Color(1,1,1,1);
+        line04.color=new Color(1,1,1,1);
         line04.DOFade(0,0.5f);
     
    
@@ -141,12 +141,12 @@ public class Story : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
        // The pans go -8 here and -2.5 later. BackGroundMoveOnComplete03 then moves all back to
        // allStartPosition, 10.5 units in total.
-       all.DOMoveX(all.transform.position.x-8f,1.5f).SetEase(Ease.Linear).OnComplete(BackGroundMoveOnComplete);
+       all.DOMoveX(all.position.x-8f,1.5f).SetEase(Ease.Linear).OnComplete(BackGroundMoveOnComplete);
          
     }
     IEnumerator BackGroundMove02(){
         yield return new WaitForSeconds(0.7f);
-       all.DOMoveX(all.transform.position.x-2.5f,1f).SetEase(Ease.Linear).OnComplete(BackGroundMove02OnComplete);
+       all.DOMoveX(all.position.x-2.5f,1f).SetEase(Ease.Linear).OnComplete(BackGroundMove02OnComplete);
 
     }
     void BackGroundMove02OnComplete(){
@@ -180,8 +180,8 @@ public class Story : MonoBehaviour
     }
 
     IEnumerator missSwitchDisapear(){
-        backGroundNear02.GetComponent<Image>().color=new Color(1,1,1,1);
-        missSwitchBig.GetComponent<Image>().color=new Color(1,1,1,1);
+        backGroundNear02.color=new Color(1,1,1,1);
+        missSwitchBig.color=new Color(1,1,1,1);
         yield return new WaitForSeconds(2);
         missSwitch.DOFade(0,0.3f);
         backGroundFar.DOFade(0,0.3f);

@@ -19,7 +19,7 @@ public class mianSceneStart : MonoBehaviour
         meteor = Resources.Load<Transform>("meteor");//陨石特效预制体
         meteorObj = Instantiate(meteor, new Vector3(Random.Range(-2.9f, 9.1f), 6, 0), meteor.rotation);//陨石实例化
 
-        meteorObj.transform.DOMove(new Vector3(meteorObj.transform.position.x - 7f, meteorObj.transform.position.y - 5f, 0), 2f).OnComplete(meteorMove);//陨石移动路线，陨石在x轴在-2.9~9.1,y轴在6,z轴在0，实例化物体，还有陨石的旋转角度（陨石默认没有旋转角度，方便还原使用），陨石坐标x要减7,y要减5,z不动
+        meteorObj.DOMove(new Vector3(meteorObj.position.x - 7f, meteorObj.position.y - 5f, 0), 2f).OnComplete(meteorMove);//陨石移动路线，陨石在x轴在-2.9~9.1,y轴在6,z轴在0，实例化物体，还有陨石的旋转角度（陨石默认没有旋转角度，方便还原使用），陨石坐标x要减7,y要减5,z不动
         LanguageInitialize();//语言初始化
     }
     /// <summary>
@@ -46,7 +46,7 @@ public class mianSceneStart : MonoBehaviour
         Destroy(meteorObj.gameObject);//销毁原物体
 
         meteorObj = Instantiate(meteor, new Vector3(Random.Range(-2.9f, 9.1f), 6, 0), meteor.rotation);
-        meteorObj.transform.DOMove(new Vector3(meteorObj.transform.position.x - 7f, meteorObj.transform.position.y - 5f, 0), 2f).OnComplete(meteorMove);
+        meteorObj.DOMove(new Vector3(meteorObj.position.x - 7f, meteorObj.position.y - 5f, 0), 2f).OnComplete(meteorMove);
     }
 
     //点击开始游戏

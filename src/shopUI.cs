@@ -252,13 +252,13 @@ public class shopUI : UIBase
             {
                 SkinButton.interactable = false;
                 SkinButtonText.text = Price.ToString();
-                SkinButtonText.GetComponent<Text>().color = new Color(1, 1, 1, 0.3f);
+                SkinButtonText.color = new Color(1, 1, 1, 0.3f);
             }
             else
             {
                 SkinButton.interactable = true;
                 SkinButtonText.text = Price.ToString();
-                SkinButtonText.GetComponent<Text>().color = new Color(1, 1, 1, 1);
+                SkinButtonText.color = new Color(1, 1, 1, 1);
             }
         }
     }

@@ -80,24 +80,24 @@ public class starUI : UIBase
         {
             if (xmlReadDate[i].Name == "Skin02" && xmlReadDate[i].CurrentLevel == 1)
             {
-                MissSwitch.GetComponent<Image>().sprite = Resources.Load<Sprite>("Skin02");
+                MissSwitch.sprite = Resources.Load<Sprite>("Skin02");
             }
             if (xmlReadDate[i].Name == "Skin03" && xmlReadDate[i].CurrentLevel == 1)
             {
-                MissSwitch.GetComponent<Image>().sprite = Resources.Load<Sprite>("Skin03");
+                MissSwitch.sprite = Resources.Load<Sprite>("Skin03");
             }
             if (xmlReadDate[i].Name == "Skin04" && xmlReadDate[i].CurrentLevel == 1)
             {
-                MissSwitch.GetComponent<Image>().sprite = Resources.Load<Sprite>("Skin04");
+                MissSwitch.sprite = Resources.Load<Sprite>("Skin04");
                 star_fire.gameObject.SetActive(false);
             }
             if (xmlReadDate[i].Name == "Skin05" && xmlReadDate[i].CurrentLevel == 1)
             {
-                MissSwitch.GetComponent<Image>().sprite = Resources.Load<Sprite>("Skin05");
+                MissSwitch.sprite = Resources.Load<Sprite>("Skin05");
             }
             if (xmlReadDate[i].Name == "Skin06" && xmlReadDate[i].CurrentLevel == 1)
             {
-                MissSwitch.GetComponent<Image>().sprite = Resources.Load<Sprite>("Skin06");
+                MissSwitch.sprite = Resources.Load<Sprite>("Skin06");
             }
         }
       
