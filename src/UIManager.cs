@@ -127,10 +127,10 @@ public class UIManager : MonoBehaviour
 	private void LoadAllUIObject(string UIName)
 	{
 		string path = ResourceDir + "/" + UIName;
-		var obj = Resources.Load<GameObject>(path);
-		if (obj)
+		var prefab = Resources.Load<GameObject>(path);
+		if (prefab)
 		{
-			UIObjectDict.Add(UIName, obj);
+			UIObjectDict.Add(UIName, prefab);
 		}
 	}
 }
